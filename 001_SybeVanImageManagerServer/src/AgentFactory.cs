@@ -42,7 +42,7 @@ namespace SybeVan.ImageManager.Server
       var sspp = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low };
 
       s_channel = new TcpChannel(props, cspp, sspp);
-      ChannelServices.RegisterChannel(s_channel, true);
+      ChannelServices.RegisterChannel(s_channel, s_channel is ISecurableChannel);
 
       RemotingConfiguration.ApplicationName = "ShadowProtect ImageManager";
       RemotingConfiguration.CustomErrorsMode = System.Runtime.Remoting.CustomErrorsModes.Off;

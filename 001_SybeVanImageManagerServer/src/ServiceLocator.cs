@@ -25,7 +25,7 @@ namespace SybeVan.ImageManager.Server
     {
       if (folderId == Guid.Empty)
       {
-        throw new ArgumentOutOfRangeException("Folder ID cannot be Guid.Empty.", "ServiceLocator(folderId)");
+        throw new ArgumentOutOfRangeException("ServiceLocator(folderId)", "Folder ID cannot be Guid.Empty.");
       }
       IFolderService service = m_services.ContainsKey(folderId)
         ? m_services[folderId].Find(s => s.GetType() == typeof(T))
