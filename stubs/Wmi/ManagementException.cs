@@ -1,0 +1,15 @@
+// Stand-in for WMI's System.Management, which is part of Windows and not on this machine.
+using System;
+
+namespace System.Management
+{
+    /// <summary>
+    /// Error of a WMI call, such as a path that names no instance.
+    /// </summary>
+    public class ManagementException : Exception
+    {
+        public ManagementException(string message) : base(message)
+        {
+        }
+    }
+}
