@@ -31,12 +31,13 @@ namespace SybeVan.Tests
     public void QueueKeepsTheNewest500()
     {
       var queue = new AgentEventQueue();
-      for (int i = 0; i < 501; i++)
+      var folders = new Guid[501];
+      for (int i = 0; i < folders.Length; i++)
       {
-        queue.Add(default(AgentEventType), Guid.NewGuid());
+        folders[i] = Guid.NewGuid();
+        queue.Add(default(AgentEventType), folders[i]);
       }
-      Assert.Equal(500, queue.FindAllAfter(null).Count);
-      Assert.Equal(queue.FindAllAfter(null).Peek().Id, queue.OldestEvent.Id);
+      Assert.Equal(folders.Skip(1), queue.FindAllAfter(null).Select(e => e.FolderId));
     }
   }
 }
