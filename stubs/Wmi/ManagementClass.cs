@@ -1,6 +1,5 @@
 // Stand-in for WMI's System.Management, which is part of Windows and not on this machine.
 // It keeps the machine's WMI instances in memory; AddInstance puts them there.
-using System;
 using System.Collections.Generic;
 
 namespace System.Management

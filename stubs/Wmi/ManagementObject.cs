@@ -1,5 +1,4 @@
 // Stand-in for WMI's System.Management, which is part of Windows and not on this machine.
-using System;
 using System.Collections.Generic;
 
 namespace System.Management
