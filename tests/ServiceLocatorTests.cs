@@ -1,5 +1,6 @@
 using System;
 
+using SybeVan.ImageManager.Interface;
 using SybeVan.ImageManager.Server;
 using Xunit;
 
@@ -19,6 +20,7 @@ namespace SybeVan.Tests
       Assert.Equal(folder, service.FolderId);
       Assert.Same(service, locator.Find<TestFolderService>(folder));
       Assert.NotSame(service, locator.Find<TestFolderService>(Guid.NewGuid()));
+      Assert.Same(service, locator.Find<IFolderService>(folder));
 
       locator.RemoveAll(folder);
       Assert.NotSame(service, locator.Find<TestFolderService>(folder));

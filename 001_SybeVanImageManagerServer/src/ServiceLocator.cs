@@ -28,7 +28,7 @@ namespace SybeVan.ImageManager.Server
         throw new ArgumentOutOfRangeException("ServiceLocator(folderId)", "Folder ID cannot be Guid.Empty.");
       }
       IFolderService service = m_services.ContainsKey(folderId)
-        ? m_services[folderId].Find(s => s.GetType() == typeof(T))
+        ? m_services[folderId].Find(s => s is T)
         : null;
       if (service == null)
       {
